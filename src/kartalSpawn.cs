@@ -1,0 +1,46 @@
+using UnityEngine;
+
+/// <summary>
+/// Spawns zombi enemies starting from the global wave after waveKontrol, with wave - 3 per wave.
+/// </summary>
+public class kartalSpawn : MonoBehaviour {
+    public int _count;
+    public Transform zombi;
+    public Transform spawnpoints;
+    Transform[] nokta;
+    float _rate = 5;
+    float _rateDeger =10;
+    int waveKontrol = 1;
+
+    // Use this for initialization
+	void Start () {
+        nokta = spawnpoints.GetComponentsInChildren<Transform>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        _rate -= Time.deltaTime;
+        if (_rate < 0)
+        {
+            if (_count > 0)
+            {
+                _count--;
+                // Range excludes the last child; index 0 may be the parent position.
+                Instantiate(zombi, nokta[Random.Range(0, nokta.Length-1)].position, Quaternion.identity);
+                _rate = _rateDeger;
+            }
+        }
+        // Refills only once per new global wave, tracked by waveKontrol; a wave below 4 gives zero
+        // or fewer zombies.
+        if (_count <=0 && gameManager.wave == waveKontrol + 1)
+        {
+            waveKontrol++;
+            _count = gameManager.wave-3;
+            if (_rate > 2)
+            {
+                _rateDeger = _rate - 1;
+            }
+        }
+
+	}
+}

@@ -1,0 +1,51 @@
+using UnityEngine;
+
+/// <summary>
+/// The spawner releases _count zombies, one every _rateDeger seconds, then refills for each new
+/// wave.
+/// </summary>
+public class zombiSpawn : MonoBehaviour {
+	public Transform zombi;
+	public Transform spawnpoints;
+	Transform[] nokta;	
+	public int _count = 3;
+	float _rate = 8;
+	float _rateDeger = 14;
+	
+	int waveKontrol = 1;
+	
+	void Start () 
+	{
+		nokta = spawnpoints.GetComponentsInChildren<Transform>();
+	}
+
+	void Update () 
+	{
+		_rate -= Time.deltaTime;
+
+		if (_rate < 0 && _count > 0)
+		{
+			_count -= 1;
+			// The exclusive upper bound of Length-1 never picks the last child, while index 0 is
+			// the spawnpoints parent itself.
+			Instantiate (zombi,nokta[Random.Range(0,nokta.Length-1)].position,Quaternion.identity);
+			_rate = _rateDeger;
+		}
+		
+		
+		if (_count <= 0 && gameManager.wave == waveKontrol+ 1)
+		{
+			waveKontrol += 1;
+			// Wave n spawns n zombies; waveKontrol makes sure each wave refills the count only
+			// once.
+			_count = gameManager.wave;
+			
+			if (_rate > 2)
+			{
+				// This uses the running timer, not the interval, so the interval is left unchanged
+				// once the timer has dropped to 2 or below.
+				_rateDeger = _rate - 1;
+			}
+		}
+	}
+}
