@@ -25,6 +25,11 @@ public static class Host
 	public static void Boot()
 	{
 		PlayerLoop.Register(0, "menu", Scenes.Menu);
+		PlayerLoop.Register(1, "oyunSonu", Scenes.GameOver);
+		for (int arena = 2; arena <= 4; arena++)
+		{
+			PlayerLoop.Register(arena, "arena" + arena, Scenes.Arena);
+		}
 		PlayerLoop.LoadLevel(0);
 	}
 

@@ -12,6 +12,7 @@ public static partial class Scenes
 			g.transform.parent = parent.transform;
 		}
 		g.transform.localPosition = new Vector3(x, y, z);
+		g.transform.localRotation = Quaternion.identity;
 		return g;
 	}
 
@@ -78,11 +79,12 @@ public static partial class Scenes
 		scriptObject.AddComponent<AudioSource>();
 	}
 
-	static void MainCamera(GameObject parent, float x, float y, float z)
+	static GameObject MainCamera(GameObject parent, float x, float y, float z)
 	{
 		GameObject camera = Make("MainCamera", parent, x, y, z);
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>();
+		return camera;
 	}
 
 	/// <summary>Scene 0: the menu, its upgrade panel and the character turntable.</summary>
@@ -125,5 +127,18 @@ public static partial class Scenes
 		Buttons(m.ustButtonlar, "freeCoins", "quit", "rate", "like");
 		Buttons(m.menu2, "silah1", "silah2", "silah3", "silah4", "silah5", "BuyUpgrade", "back");
 		m.menu2.SetActive(false);
+	}
+
+	/// <summary>Scene 1, "oyunSonu": the game over, with the interstitial shown at the end of a game.</summary>
+	public static void GameOver()
+	{
+		GameObject o = Make("oyunSonu");
+		Begin(o);
+		oyunSonu end = o.AddComponent<oyunSonu>();
+		end.yazi = new TextMesh[] { Text("yazi0"), Text("yazi1"), Text("yazi2") };
+		end.loadingTexture = Asset<Texture>("loadingTexture");
+		end.buttonlar = Make("buttonlar");
+		Buttons(end.buttonlar, "mainMenu", "retry");
+		Make("admobReklam").AddComponent<admobReklam>();
 	}
 }

@@ -97,7 +97,7 @@ public class MenuTests
 		string shown = Play.Start("tap startWar", "wait 1.9", "show");
 		Assert.Contains("buttons: \n", shown);
 		Assert.Contains("loadingTexture a=0.95", shown);
-		Assert.Matches("^(no )?scene [234]\n", Play.Then("wait 0.12"));
+		Assert.Matches("^scene [234]\n", Play.Then("wait 0.12"));
 	}
 
 	[Fact]

@@ -27,19 +27,42 @@ public static class Play
 		return Then(commands);
 	}
 
-	/// <summary>What the commands printed.</summary>
+	/// <summary>What was printed since the last call, the commands' output last.</summary>
 	public static string Then(params string[] commands)
 	{
-		output.GetStringBuilder().Clear();
 		foreach (string command in commands)
 		{
 			Host.Do(command);
 		}
-		return output.ToString();
+		string said = output.ToString();
+		output.GetStringBuilder().Clear();
+		return said;
+	}
+
+	/// <summary>A fresh install that taps startWar and waits until the arena has loaded.</summary>
+	public static string Arena(params string[] commands)
+	{
+		Assert.Matches("\nscene [234]\n", Start("tap startWar", "wait 2.1"));
+		return Then(commands);
 	}
 
 	public static GameObject Find(string name)
 	{
 		return PlayerLoop.objects.Find(g => g.name == name);
+	}
+
+	/// <summary>The first enabled script of that type on an active object.</summary>
+	public static T Script<T>() where T : MonoBehaviour
+	{
+		return (T)PlayerLoop.Scripts().Find(b => b is T);
+	}
+
+	/// <summary>Stops the spawners and the lone enemies, for tests of one thing at a time.</summary>
+	public static void Calm()
+	{
+		foreach (string name in new string[] { "bocekSpawn", "zombiSpawn", "kartalSpawn", "SimpleEnemyAI", "yapayZeki" })
+		{
+			Find(name).SetActive(false);
+		}
 	}
 }
