@@ -1,5 +1,5 @@
-// Stand-in for the AdMob ad plug-in: no ads are fetched or shown. It prints what it would show and
-// keeps whether a banner is up and an interstitial has loaded.
+// Stand-in for the AdMob ad plug-in: no ads are fetched or shown. It prints what it would show; an
+// interstitial loads as soon as it is requested.
 using UnityEngine;
 
 public enum AdMobBanner { SmartBanner }
@@ -8,17 +8,15 @@ public enum AdMobLocation { BottomCenter }
 
 public static class AdMob
 {
-	public static bool bannerShown, interstitialLoaded;
+	static bool interstitialLoaded;
 
 	public static void createBanner(string androidUnitId, string iosUnitId, AdMobBanner type, AdMobLocation location)
 	{
-		bannerShown = true;
 		System.Console.WriteLine("banner shown");
 	}
 
 	public static void destroyBanner()
 	{
-		bannerShown = false;
 		System.Console.WriteLine("banner hidden");
 	}
 
