@@ -232,7 +232,7 @@ namespace UnityEngine
 				for (int j = i + 1; j < all.Count; j++)
 				{
 					Collider a = all[i], b = all[j];
-					if ((Moves(a) || Moves(b)) && Root(a.transform) != Root(b.transform) && Overlap(a, b))
+					if (Overlap(a, b) && (Moves(a) || Moves(b)) && Root(a.transform) != Root(b.transform))
 					{
 						now.Add((a, b));
 						if (!pairs.Contains((a, b)) && !pairs.Contains((b, a)))

@@ -165,7 +165,7 @@ namespace UnityEngine
 
 		static bool Alive(MonoBehaviour b)
 		{
-			return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy && objects.Contains(b.gameObject);
+			return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy;
 		}
 
 		/// <summary>Calls a script's method by name whatever its access; the value goes to a method of one parameter.</summary>
