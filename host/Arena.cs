@@ -159,7 +159,7 @@ public static partial class Scenes
 		kutuSpawn crates = Make("kutuSpawn").AddComponent<kutuSpawn>();
 		crates.kutuMermi = Crate("kutuMermi");
 		crates.kutuCan = Crate("kutuCan");
-		crates.spawnpoints = SpawnPoints<KutuSpawnManger1>(0, 6, 10);
+		crates.spawnpoints = SpawnPoints<KutuSpawnManger1>(-2, 0, 2);
 
 		SimpleEnemyAI simple = Enemy<SimpleEnemyAI>("SimpleEnemyAI", 0, 45);
 		simple._target = player.transform;

@@ -18,7 +18,7 @@ public class SimpleEnemyAI : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         _mesafe = Vector3.Distance(transform.position, _target.position);
-        if (_mesafe < 3)
+        if (_mesafe < 3 && !geber)
         {
             _anim.SetBool("attack", true);
             // Invoke is queued every frame in range; each call clears the attack flag 0.45 s
@@ -35,7 +35,10 @@ public class SimpleEnemyAI : MonoBehaviour {
 	}
     void Anim()
     {
-        _anim.SetBool("attack", false);
+        if (!geber)
+        {
+            _anim.SetBool("attack", false);
+        }
     }
     void Damage()
     {

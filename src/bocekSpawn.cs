@@ -26,9 +26,8 @@ public class bocekSpawn : MonoBehaviour {
             if (_count > 0)
             {
                 _count--;
-                // Random.Range with int bounds excludes the max, so the last transform in nokta is
-                // never picked; index 0 is the parent itself.
-                Instantiate(bocek, nokta[Random.Range(0, nokta.Length - 1)].position, Quaternion.identity);
+                // Index 0 is the parent itself, so only its children are picked.
+                Instantiate(bocek, nokta[Random.Range(1, nokta.Length)].position, Quaternion.identity);
                 _rate = _rateDeger;
             }
         }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Enables the attached object on the first contact with anything not tagged "player", and is
+/// Enables the attached object on the first contact with anything not tagged "Player", and is
 /// destroyed after 2 s.
 /// </summary>
 public class bozukaMermi2 : MonoBehaviour
@@ -21,7 +21,7 @@ public class bozukaMermi2 : MonoBehaviour
 	
 	void OnCollisionEnter (Collision nesne)
 	{
-		if (nesne.gameObject.tag != "player")
+		if (nesne.gameObject.tag != "Player")
 		{
 			obje.SetActive(true);
 		}

@@ -25,8 +25,8 @@ public class kartalSpawn : MonoBehaviour {
             if (_count > 0)
             {
                 _count--;
-                // Range excludes the last child; index 0 may be the parent position.
-                Instantiate(zombi, nokta[Random.Range(0, nokta.Length-1)].position, Quaternion.identity);
+                // Index 0 is the parent position, so only its children are picked.
+                Instantiate(zombi, nokta[Random.Range(1, nokta.Length)].position, Quaternion.identity);
                 _rate = _rateDeger;
             }
         }
@@ -36,9 +36,9 @@ public class kartalSpawn : MonoBehaviour {
         {
             waveKontrol++;
             _count = gameManager.wave-3;
-            if (_rate > 2)
+            if (_rateDeger > 2)
             {
-                _rateDeger = _rate - 1;
+                _rateDeger = _rateDeger - 1;
             }
         }
 

@@ -21,9 +21,8 @@ public class kutuSpawn : MonoBehaviour
 		sureCan += Time.deltaTime;
 		if (sureMermi > 15)
 		{
-			// Length-1 as the exclusive bound never picks the last child, but index 0, the parent
-			// itself, can be picked.
-			Instantiate(kutuMermi,nokta[Random.Range(0,nokta.Length-1)].position,Quaternion.identity);
+			// Index 0 is the parent itself, so only its children are picked.
+			Instantiate(kutuMermi,nokta[Random.Range(1,nokta.Length)].position,Quaternion.identity);
 			// Resetting to 0 drops any overshoot, so the intervals drift slightly longer than the
 			// thresholds.
 			sureMermi = 0;
@@ -31,7 +30,7 @@ public class kutuSpawn : MonoBehaviour
 		
 		if (sureCan > 25)
 		{
-			Instantiate(kutuCan,nokta[Random.Range(0,nokta.Length-1)].position,Quaternion.identity);
+			Instantiate(kutuCan,nokta[Random.Range(1,nokta.Length)].position,Quaternion.identity);
 			sureCan = 0;
 		}
 	}

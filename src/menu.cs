@@ -165,6 +165,7 @@ public class menu : MonoBehaviour {
 				uyariYazi.text="congratulations! you won 10 coins".ToString();
 				Invoke("sn",5);
 				reklamAc=false;
+				zaman=0;
 			}
 			if (zaman>10)
 			{

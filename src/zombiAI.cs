@@ -26,7 +26,7 @@ public class zombiAI : MonoBehaviour {
     void Update()
     {
         _mesafe = Vector3.Distance(transform.position, _target.position);
-        if (_mesafe <= 2)
+        if (!geber && _mesafe <= 2)
         {
             // The saldir flag drives the attack animation only while within 2 units.
             anim.SetBool("saldir", true);
@@ -39,7 +39,7 @@ public class zombiAI : MonoBehaviour {
             }
    
         }
-        else
+        else if (!geber)
         {
             anim.SetBool("saldir", false);
         }

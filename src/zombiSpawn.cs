@@ -26,9 +26,8 @@ public class zombiSpawn : MonoBehaviour {
 		if (_rate < 0 && _count > 0)
 		{
 			_count -= 1;
-			// The exclusive upper bound of Length-1 never picks the last child, while index 0 is
-			// the spawnpoints parent itself.
-			Instantiate (zombi,nokta[Random.Range(0,nokta.Length-1)].position,Quaternion.identity);
+			// Index 0 is the spawnpoints parent itself, so only its children are picked.
+			Instantiate (zombi,nokta[Random.Range(1,nokta.Length)].position,Quaternion.identity);
 			_rate = _rateDeger;
 		}
 		
@@ -40,11 +39,10 @@ public class zombiSpawn : MonoBehaviour {
 			// once.
 			_count = gameManager.wave;
 			
-			if (_rate > 2)
+			if (_rateDeger > 2)
 			{
-				// This uses the running timer, not the interval, so the interval is left unchanged
-				// once the timer has dropped to 2 or below.
-				_rateDeger = _rate - 1;
+				// Each wave shortens the interval by 1 s while it is above 2.
+				_rateDeger = _rateDeger - 1;
 			}
 		}
 	}

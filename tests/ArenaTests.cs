@@ -97,6 +97,13 @@ public class ArenaTests
 		Assert.Contains(Ammo + "9/0", said);
 		Assert.DoesNotContain("_rocket(Clone)", Play.Then("wait 2", "show"));
 		Assert.Contains(Ammo + "9/2", Play.Then("tap shopBullet", "wait 0.02", "show"));
+		// A rocket that meets its shooter does not blow.
+		Play.Then("press Fire1", "wait 0.02", "release Fire1");
+		GameObject rocket = Play.Find("_rocket(Clone)");
+		rocket.GetComponent<Rigidbody>().velocity = Vector3.zero;
+		rocket.transform.position = Vector3.zero;
+		Play.Then("wait 0.02");
+		Assert.False(rocket.GetComponent<bozukaMermi2>().obje.activeSelf);
 	}
 
 	[Fact]
@@ -187,7 +194,7 @@ public class ArenaTests
 		Assert.True(part.parent == simple.transform);
 		simple.collider.SendMessageUpwards("Damage", 9);
 		Assert.True(part.parent == null);
-		Play.Then("wait 1.1");
+		Assert.DoesNotContain("Exception", Play.Then("wait 1.1"));
 		Assert.False(simple);
 		Assert.False(part);
 	}
@@ -213,12 +220,23 @@ public class ArenaTests
 		Play.Script<bocekSpawn>()._count = 1;
 		Play.Script<zombiSpawn>()._count = 1;
 		Play.Script<kartalSpawn>()._count = 1;
-		string said = Play.Then("wait 9", "show");
+		Play.Then("wait 8.02");
+		Assert.Contains("zombi(Clone) at 0,0,34 ", Play.Then("show"));
+		string said = Play.Then("wait 0.98", "show");
 		Assert.Contains("label 565,45,60,30 2\n", said);
 		Assert.Equal(4, Play.Script<bocekSpawn>()._count);
 		Assert.Equal(2, Play.Script<zombiSpawn>()._count);
 		Assert.Equal(-1, Play.Script<kartalSpawn>()._count);
 		Assert.Single(PlayerLoop.objects.FindAll(g => g.name == "bocek(Clone)"));
+
+		// Wave 3 begins at 12 s while the zombies wait: their interval goes from 13 s to 12 s.
+		Play.Find("damageholder").SetActive(false);
+		Play.Script<zombiSpawn>()._count = 0;
+		Play.Script<bocekSpawn>()._count = 1;
+		Play.Then("wait 24");
+		Assert.Equal(2, PlayerLoop.objects.FindAll(g => g.name == "zombi(Clone)").Count);
+		Play.Then("wait 1.5");
+		Assert.Equal(3, PlayerLoop.objects.FindAll(g => g.name == "zombi(Clone)").Count);
 	}
 
 	[Fact]

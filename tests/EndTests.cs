@@ -15,7 +15,7 @@ public class EndTests
 	{
 		Play.Arena();
 		Play.Calm();
-		CratePoints()[1].position = Vector3.zero;
+		CratePoints()[2].position = Vector3.zero;
 		health.can = 50;
 		string said = Play.Then("wait 15.1", "show");
 		Assert.Contains("sound crateSound", said);
@@ -121,6 +121,6 @@ public class EndTests
 		Assert.Equal(9, said.Split("sphere RGBA(1, 0, 0, 1)").Length - 1);
 		Assert.Contains("sphere RGBA(1, 0, 0, 1) at 0,0,32 r=0.5\n", said);
 		Assert.Contains("sphere RGBA(1, 0, 0, 1) at 0,0,36 r=0.5\n", said);
-		Assert.Contains("sphere RGBA(0, 0, 1, 1) at 0,0,0 r=0.5\nsphere RGBA(0, 0, 1, 1) at 6,0,10 r=0.5\nsphere RGBA(0, 0, 1, 1) at -6,0,20 r=0.5\n", said);
+		Assert.Contains("sphere RGBA(0, 0, 1, 1) at 0,0,-2 r=0.5\nsphere RGBA(0, 0, 1, 1) at 0,0,0 r=0.5\nsphere RGBA(0, 0, 1, 1) at 0,0,2 r=0.5\n", said);
 	}
 }

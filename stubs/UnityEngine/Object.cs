@@ -45,6 +45,22 @@ namespace UnityEngine
 		{
 			return (Object)MemberwiseClone();
 		}
+
+		/// <summary>Using a destroyed object throws, as in Unity.</summary>
+		internal void Use()
+		{
+			if (destroyed)
+			{
+				throw new MissingReferenceException("The object of type '" + GetType().Name + "' has been destroyed but you are still trying to access it.");
+			}
+		}
+	}
+
+	public class MissingReferenceException : System.Exception
+	{
+		public MissingReferenceException(string message) : base(message)
+		{
+		}
 	}
 
 	public sealed class GameObject : Object

@@ -50,6 +50,7 @@ namespace UnityEngine
 
 		public void SetBool(string name, bool value)
 		{
+			Use();
 			bools[name] = value;
 		}
 	}

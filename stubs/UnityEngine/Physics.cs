@@ -56,7 +56,7 @@ namespace UnityEngine
 		public Vector3 destination
 		{
 			get { return target; }
-			set { target = value; hasPath = true; }
+			set { Use(); target = value; hasPath = true; }
 		}
 
 		internal void Walk(float dt)
