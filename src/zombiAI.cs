@@ -33,10 +33,7 @@ public class zombiAI : MonoBehaviour {
             transform.LookAt(new Vector3(_target.position.x, transform.position.y, _target.position.z));
             damageholder.target = transform.position;
             damageholder.sure = 0.2f;
-            if (!geber)
-            {
-                _nav.destination = transform.position;
-            }
+            _nav.destination = transform.position;
    
         }
         else if (!geber)
