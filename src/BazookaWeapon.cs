@@ -44,7 +44,6 @@ public class BazookaWeapon : MonoBehaviour
     {
         if (Time.timeScale == 1f)
         {
-            //Y_____Reload
             if (_sarjor <= 0 && _reload && _ammo > 0)
             {
                 audio.PlayOneShot(_reloadSes);
@@ -56,7 +55,6 @@ public class BazookaWeapon : MonoBehaviour
                 Invoke("ReloadClear", 0.26f);
             }
 
-            //X_____Nefes
             _nefes += Time.deltaTime * 5;
             float sinus = Mathf.Sin(_nefes) / (10000);
             Vector3 nefes = new Vector3(0, sinus, 0);
@@ -65,17 +63,14 @@ public class BazookaWeapon : MonoBehaviour
 
             if (CFInput.GetButtonDown("Fire1") && _reload)
             {
-                //Y_____Fire Animasyon
                 _anim.SetBool("Fire", true);
                 // Like the pistol, zeroing _fireRate here means every press fires while loaded.
                 _fireRate = 0f;
-                //X_____Fire _rate
                 if (_fireRate <= 0f)
                 {
 
                     if (_sarjor > 0)
                     {
-                        //Y_____Fire Ses
                         _sarjor--;
                         _muzzle.SetActive(true);
                         audio.PlayOneShot(_shootSes);

@@ -52,7 +52,6 @@ public class Tabanca : MonoBehaviour
         // legacy animation instead.
         if (Time.timeScale == 1f)
         {
-            //Y_____Reload
             if (_sarjor <= 0 && _reload && _ammo > 0)
             {
                 // Auto-reloads when the magazine is empty and reserve remains; _reload blocks
@@ -65,7 +64,6 @@ public class Tabanca : MonoBehaviour
                 Invoke("ReloadClear", 1.5f);
             }
 
-            //X_____Nefes
             _nefes += Time.deltaTime * 5;
             // A small sine bob added every frame to the weapon root gives a breathing motion.
             float sinus = Mathf.Sin(_nefes) / (10000);
@@ -73,28 +71,22 @@ public class Tabanca : MonoBehaviour
             weaponRoot.Translate(nefes);
 
 
-            //X_____Fire pistol
 
             if (CFInput.GetButtonDown("Fire1") && _reload)
             {
-                //Y_____Fire Animasyon
                 _anim.SetBool("Fire", true);
                 // _fireRate is zeroed before the check, so every press fires while loaded; the
                 // rate limit has no effect.
                 _fireRate = 0f;
-                //X_____Fire _rate
                 if (_fireRate <= 0f)
                 {
 
-                    //Y_____Fire Damage Pistol
                     if (_sarjor > 0)
                     {
-                        //Y_____Fire Ses
                         _sarjor--;
                         _muzzle.SetActive(true);
                         audio.PlayOneShot(_shootSes);
 
-                        //Y_____Fire Damage Pistol
 
 
                         Vector3 fwd = Camera.main.transform.TransformDirection(Vector3.forward);
