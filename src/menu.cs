@@ -155,14 +155,14 @@ public class menu : MonoBehaviour {
 		{
 			if (!Vungle.isAdvertAvailable())
 			{
-				uyariYazi.text="wait for internet connection!".ToString();
+				uyariYazi.text="wait for internet connection!";
 				zaman+=Time.deltaTime;
 			}
 			if (Vungle.isAdvertAvailable())
 			{
 				Vungle.playAd(false,string.Empty);
 				PlayerPrefs.SetInt("para",PlayerPrefs.GetInt("para")+10);
-				uyariYazi.text="congratulations! you won 10 coins".ToString();
+				uyariYazi.text="congratulations! you won 10 coins";
 				Invoke("sn",5);
 				reklamAc=false;
 				zaman=0;
@@ -170,7 +170,7 @@ public class menu : MonoBehaviour {
 			if (zaman>10)
 			{
 				zaman=0;
-				uyariYazi.text="error: requires internet connection!".ToString();
+				uyariYazi.text="error: requires internet connection!";
 				Invoke("sn",3);
 				reklamAc=false;
 			}
@@ -193,8 +193,8 @@ public class menu : MonoBehaviour {
 		// (2+1+2)*20 = 100.
 		if (DamageLevel==6 && RateLevel==6 && CapacityLevel==6)
 		{
-			uyariYazi.text="upgrade full".ToString();
-			nextUpgradePara.text="0".ToString();
+			uyariYazi.text="upgrade full";
+			nextUpgradePara.text="0";
 		}
 		else{nextUpgradePara.text=((DamageLevel+RateLevel+CapacityLevel)*20).ToString();}
 		
@@ -312,11 +312,11 @@ public class menu : MonoBehaviour {
 			{
 				if (DamageLevel==6 && RateLevel==6 && CapacityLevel==6)
 				{
-					uyariYazi.text="upgrade full".ToString();
+					uyariYazi.text="upgrade full";
 				}
 				else
 				{
-					uyariYazi.text="upgrade complate".ToString();
+					uyariYazi.text="upgrade complate";
 					// Coins are taken using the levels cached in the fields, which must match the
 					// stored levels of gecerliSilah; the silahN methods keep them in step.
 					PlayerPrefs.SetInt("para",PlayerPrefs.GetInt("para")-(DamageLevel+RateLevel+CapacityLevel)*20);
@@ -338,11 +338,11 @@ public class menu : MonoBehaviour {
 			{
 				if (DamageLevel==6 && RateLevel==6 && CapacityLevel==6)
 				{
-					uyariYazi.text="upgrade full".ToString();
+					uyariYazi.text="upgrade full";
 				}
 				else
 				{
-					uyariYazi.text="upgrade complate".ToString();
+					uyariYazi.text="upgrade complate";
 					PlayerPrefs.SetInt("para",PlayerPrefs.GetInt("para")-(DamageLevel+RateLevel+CapacityLevel)*20);
 					PlayerPrefs.SetInt("silah 2 damage level",PlayerPrefs.GetInt("silah 2 damage level")+1);
 					PlayerPrefs.SetInt("silah 2 rate level",PlayerPrefs.GetInt("silah 2 rate level")+1);
@@ -360,11 +360,11 @@ public class menu : MonoBehaviour {
 			{
 				if (DamageLevel==6 && RateLevel==6 && CapacityLevel==6)
 				{
-					uyariYazi.text="upgrade full".ToString();
+					uyariYazi.text="upgrade full";
 				}
 				else
 				{
-					uyariYazi.text="upgrade complate".ToString();
+					uyariYazi.text="upgrade complate";
 					PlayerPrefs.SetInt("para",PlayerPrefs.GetInt("para")-(DamageLevel+RateLevel+CapacityLevel)*20);
 					PlayerPrefs.SetInt("silah 3 damage level",PlayerPrefs.GetInt("silah 3 damage level")+1);
 					PlayerPrefs.SetInt("silah 3 rate level",PlayerPrefs.GetInt("silah 3 rate level")+1);
@@ -382,11 +382,11 @@ public class menu : MonoBehaviour {
 			{
 				if (DamageLevel==6 && RateLevel==6 && CapacityLevel==6)
 				{
-					uyariYazi.text="upgrade full".ToString();
+					uyariYazi.text="upgrade full";
 				}
 				else
 				{
-					uyariYazi.text="upgrade complate".ToString();
+					uyariYazi.text="upgrade complate";
 					PlayerPrefs.SetInt("para",PlayerPrefs.GetInt("para")-(DamageLevel+RateLevel+CapacityLevel)*20);
 					PlayerPrefs.SetInt("silah 4 damage level",PlayerPrefs.GetInt("silah 4 damage level")+1);
 					PlayerPrefs.SetInt("silah 4 rate level",PlayerPrefs.GetInt("silah 4 rate level")+1);
@@ -404,11 +404,11 @@ public class menu : MonoBehaviour {
 			{
 				if (DamageLevel==6 && RateLevel==6 && CapacityLevel==6)
 				{
-					uyariYazi.text="upgrade full".ToString();
+					uyariYazi.text="upgrade full";
 				}
 				else
 				{
-					uyariYazi.text="upgrade complate".ToString();
+					uyariYazi.text="upgrade complate";
 					PlayerPrefs.SetInt("para",PlayerPrefs.GetInt("para")-(DamageLevel+RateLevel+CapacityLevel)*20);
 					PlayerPrefs.SetInt("silah 5 damage level",PlayerPrefs.GetInt("silah 5 damage level")+1);
 					PlayerPrefs.SetInt("silah 5 rate level",PlayerPrefs.GetInt("silah 5 rate level")+1);
@@ -425,7 +425,7 @@ public class menu : MonoBehaviour {
 		}
 		else
 		{
-			uyariYazi.text="enough money".ToString();
+			uyariYazi.text="enough money";
 			audio.PlayOneShot(ses[2]);
 		}
 	}
@@ -470,7 +470,7 @@ public class menu : MonoBehaviour {
 			}
 			if (Application.internetReachability==NetworkReachability.NotReachable)
 			{
-				uyariYazi.text="error: requires internet connection!".ToString();
+				uyariYazi.text="error: requires internet connection!";
 			}
 		}
 	}
@@ -567,7 +567,7 @@ public class menu : MonoBehaviour {
 		silahPasif[3].SetActive(true);
 		silahPasif[4].SetActive(true);
 
-		uyariYazi.text=string.Empty.ToString();
+		uyariYazi.text=string.Empty;
 	}
 
 	/// <summary>
