@@ -204,95 +204,77 @@ public class menu : MonoBehaviour {
 			// Level 0 draws like level 1; negative levels leave the bar unchanged.
 			if (DamageLevel==1 || DamageLevel==0)
 			{
-				var scale=new Vector3(0.16f,1.0f,1.0f);
-				DamageBar.localScale=scale;
+				DamageBar.localScale=new Vector3(0.16f,1.0f,1.0f);
 			}
 			else if (DamageLevel==2)
 			{
-				var scale=new Vector3(0.32f,1.0f,1.0f);
-				DamageBar.localScale=scale;	
+				DamageBar.localScale=new Vector3(0.32f,1.0f,1.0f);
 			}
 			else if (DamageLevel==3)
 			{
-				var scale=new Vector3(0.48f,1.0f,1.0f);
-				DamageBar.localScale=scale;	
+				DamageBar.localScale=new Vector3(0.48f,1.0f,1.0f);
 			}
 			else if (DamageLevel==4)
 			{
-				var scale=new Vector3(0.64f,1.0f,1.0f);
-				DamageBar.localScale=scale;	
+				DamageBar.localScale=new Vector3(0.64f,1.0f,1.0f);
 			}
 			else if (DamageLevel==5)
 			{
-				var scale=new Vector3(0.83f,1.0f,1.0f);
-				DamageBar.localScale=scale;	
+				DamageBar.localScale=new Vector3(0.83f,1.0f,1.0f);
 			}
 			else if (DamageLevel>=6)
 			{
-				var scale=new Vector3(1.0f,1.0f,1.0f);	
-				DamageBar.localScale=scale;
+				DamageBar.localScale=new Vector3(1.0f,1.0f,1.0f);
 			}
 
 			if (RateLevel==1 || RateLevel==0)
 			{
-				var scale=new Vector3(0.16f,1.0f,1.0f);
-				RateBar.localScale=scale;
+				RateBar.localScale=new Vector3(0.16f,1.0f,1.0f);
 			}
 			else if (RateLevel==2)
 			{
-				var scale=new Vector3(0.32f,1.0f,1.0f);
-				RateBar.localScale=scale;	
+				RateBar.localScale=new Vector3(0.32f,1.0f,1.0f);
 			}
 			else if (RateLevel==3)
 			{
-				var scale=new Vector3(0.48f,1.0f,1.0f);
-				RateBar.localScale=scale;	
+				RateBar.localScale=new Vector3(0.48f,1.0f,1.0f);
 			}
 			else if (RateLevel==4)
 			{
-				var scale=new Vector3(0.64f,1.0f,1.0f);
-				RateBar.localScale=scale;	
+				RateBar.localScale=new Vector3(0.64f,1.0f,1.0f);
 			}
 			else if (RateLevel==5)
 			{
-				var scale=new Vector3(0.83f,1.0f,1.0f);
-				RateBar.localScale=scale;	
+				RateBar.localScale=new Vector3(0.83f,1.0f,1.0f);
 			}
 			else if (RateLevel>=6)
 			{
-				var scale=new Vector3(1.0f,1.0f,1.0f);	
-				RateBar.localScale=scale;
+				RateBar.localScale=new Vector3(1.0f,1.0f,1.0f);
 			}
 
 			if (CapacityLevel==1 || CapacityLevel==0)
 			{
-				var scale=new Vector3(0.16f,1.0f,1.0f);
-				CapacityBar.localScale=scale;
+				CapacityBar.localScale=new Vector3(0.16f,1.0f,1.0f);
 			}
 			else if (CapacityLevel==2)
 			{
-				var scale=new Vector3(0.32f,1.0f,1.0f);
-				CapacityBar.localScale=scale;	
+				CapacityBar.localScale=new Vector3(0.32f,1.0f,1.0f);
 			}
 			else if (CapacityLevel==3)
 			{
-				var scale=new Vector3(0.48f,1.0f,1.0f);
-				CapacityBar.localScale=scale;	
+				CapacityBar.localScale=new Vector3(0.48f,1.0f,1.0f);
 			}
 			else if (CapacityLevel==4)
 			{
-				var scale=new Vector3(0.64f,1.0f,1.0f);
-				CapacityBar.localScale=scale;	
+				CapacityBar.localScale=new Vector3(0.64f,1.0f,1.0f);
 			}
 			else if (CapacityLevel==5)
 			{
-				var scale=new Vector3(0.83f,1.0f,1.0f);
-				CapacityBar.localScale=scale;	
+				CapacityBar.localScale=new Vector3(0.83f,1.0f,1.0f);
 			}
 			else if (CapacityLevel>=6)
 			{
-				var scale=new Vector3(1.0f,1.0f,1.0f);	
-				CapacityBar.localScale=scale;
+				CapacityBar.localScale=new Vector3(1.0f,1.0f,1.0f);
 			}
 
 		}
