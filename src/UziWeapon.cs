@@ -91,14 +91,14 @@ public class UziWeapon : MonoBehaviour
                     _muzzle.SetActive(true);
                     audio.PlayOneShot(_shootSes);
 					Vector3 ileri = Camera.main.transform.TransformDirection (Vector3.forward);
-					RaycastHit ray = new RaycastHit ();
+					RaycastHit hit;
 					// Only hits within 50 units tagged "bocek" take damage; other hits still use
 					// up the round.
-					if (Physics.Raycast (Camera.main.transform.position, ileri, out ray, 50)) 
+					if (Physics.Raycast (Camera.main.transform.position, ileri, out hit, 50)) 
 					{
-						if (ray.collider.gameObject.tag == "bocek") 
+						if (hit.collider.gameObject.tag == "bocek") 
 						{
-							ray.collider.SendMessageUpwards ("Damage", hasar);
+							hit.collider.SendMessageUpwards ("Damage", hasar);
 						}
 					}
                 }

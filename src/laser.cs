@@ -96,12 +96,12 @@ public class laser : MonoBehaviour
                     _muzzle.SetActive(true);
                     audio.PlayOneShot(_shootSes);
 					Vector3 ileri = Camera.main.transform.TransformDirection (Vector3.forward);
-					RaycastHit ray = new RaycastHit ();
-					if (Physics.Raycast (Camera.main.transform.position, ileri, out ray, 50)) 
+					RaycastHit hit;
+					if (Physics.Raycast (Camera.main.transform.position, ileri, out hit, 50)) 
 					{
-						if (ray.collider.gameObject.tag == "bocek") 
+						if (hit.collider.gameObject.tag == "bocek") 
 						{
-							ray.collider.SendMessageUpwards ("Damage", hasar);
+							hit.collider.SendMessageUpwards ("Damage", hasar);
 						}
 					}
                 }

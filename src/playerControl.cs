@@ -92,14 +92,14 @@ public class playerControl : MonoBehaviour {
                     _muzzle.SetActive(true);
                     audio.PlayOneShot(_shootSes);
 					Vector3 ileri = Camera.main.transform.TransformDirection (Vector3.forward);
-					RaycastHit ray = new RaycastHit ();
-					if (Physics.Raycast (Camera.main.transform.position, ileri, out ray, 50)) 
+					RaycastHit hit;
+					if (Physics.Raycast (Camera.main.transform.position, ileri, out hit, 50)) 
 					{
-						if (ray.collider.gameObject.tag == "bocek") 
+						if (hit.collider.gameObject.tag == "bocek") 
 						{
 							// Damage goes to the first object up the hierarchy that has a Damage
 							// method, so the hit collider may sit on a child.
-							ray.collider.SendMessageUpwards ("Damage", hasar);
+							hit.collider.SendMessageUpwards ("Damage", hasar);
 						}
 					}
                 }
