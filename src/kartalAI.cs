@@ -33,15 +33,15 @@ public class kartalAI : MonoBehaviour {
 		{
 		_nav.destination=_target.position;
 		RaycastHit hit;
-		Vector3 a = transform.TransformDirection(Vector3.forward);            
-		if(Physics.Raycast(transform.position,a, out hit, 1.6f))
+		Vector3 fwd = transform.TransformDirection(Vector3.forward);            
+		if(Physics.Raycast(transform.position,fwd, out hit, 1.6f))
 		{
 			if(hit.collider.gameObject.tag == "level")
 			{		
 				// The agent is off during the move so it does not override it; the hop is one unit
 				// up plus one forward.
 				GetComponent<NavMeshAgent>().enabled=false;
-				transform.position=transform.position+Vector3.up  + a ;
+				transform.position=transform.position+Vector3.up  + fwd ;
 				GetComponent<NavMeshAgent>().enabled=true;
 				}
 				
