@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Spawns zombi enemies starting from the global wave after waveKontrol, with wave - 3 per wave.
+/// Spawns eagles, the prefab held in zombi, starting from the global wave after waveKontrol, with
+/// wave - 3 per wave.
 /// </summary>
 public class kartalSpawn : MonoBehaviour {
     public int _count;
